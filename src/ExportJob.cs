@@ -11,6 +11,8 @@ namespace CrystalDelivery
     using System.IO;
     using System.Net;
     using System.Net.Mail;
+    using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
 
     /// <summary>
@@ -26,16 +28,19 @@ namespace CrystalDelivery
             }
         }
 
-        public virtual void JobToBeExecuted(IJobExecutionContext inContext)
+        public virtual Task JobToBeExecuted(IJobExecutionContext inContext, CancellationToken cancellationToken = default(CancellationToken))
         {
+            return Task.CompletedTask;
         }
 
-        public virtual void JobExecutionVetoed(IJobExecutionContext inContext)
+        public virtual Task JobExecutionVetoed(IJobExecutionContext inContext, CancellationToken cancellationToken = default(CancellationToken))
         {
+            return Task.CompletedTask;
         }
 
-        public virtual void JobWasExecuted(IJobExecutionContext inContext, JobExecutionException inException)
+        public virtual Task JobWasExecuted(IJobExecutionContext inContext, JobExecutionException inException, CancellationToken cancellationToken = default(CancellationToken))
         {
+            return Task.CompletedTask;
         }
     }
 
@@ -52,7 +57,7 @@ namespace CrystalDelivery
         /// </summary>
         private TextWriterTraceListener td = new TextWriterTraceListener(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\CrystalDelivery\error.log");
 
-        public void Execute(IJobExecutionContext context)
+        public Task Execute(IJobExecutionContext context)
         {
             try
             {
@@ -284,6 +289,7 @@ namespace CrystalDelivery
                         SqlCeDataReader readerReceipient = commReceipient.ExecuteReader();
 
                         // These defaults stay in force for any SMTP item missing from CONFIG.
+                        string SMTP_Server = "smtp.gmail.com";
                         int SMTP_Port = 0;
                         bool SMTP_SSL = false;
                         bool SMTP_HTML = false;
@@ -299,6 +305,7 @@ namespace CrystalDelivery
                             switch (config_item)
                             {
                                 case "SMTP_Server":
+                                    SMTP_Server = config_value;
                                     break;
                                 case "SMTP_Port":
                                     // If the text is not a valid integer, TryParse sets the port
@@ -349,7 +356,7 @@ namespace CrystalDelivery
                             MailMessage mailMsg = new MailMessage();
 
                             //Define to and from within the email message
-                            SmtpClient smtp = new SmtpClient("smtp.gmail.com");
+                            SmtpClient smtp = new SmtpClient(SMTP_Server);
                             mailMsg.From = new MailAddress(email_from);
                             // A string passed to Add may hold several comma-separated addresses.
                             mailMsg.To.Add(email_to);
@@ -408,6 +415,7 @@ namespace CrystalDelivery
                 // Quartz treats the run as completed.
                 MessageBox.Show("Execute: " + ex.ToString());
             }
+            return Task.CompletedTask;
         }
 
         /// <summary>

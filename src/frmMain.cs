@@ -205,7 +205,7 @@ namespace CrystalDelivery {
                 // StdSchedulerFactory with no other configuration registers the scheduler as
                 // "DefaultQuartzScheduler". That is the name RescheduleScheduleJob and
                 // RemoveTrigger look up.
-                IScheduler sched = new StdSchedulerFactory().GetScheduler();
+                IScheduler sched = new StdSchedulerFactory().GetScheduler().GetAwaiter().GetResult();
                 SqlCeConnection connection = new SqlCeConnection(Properties.Settings.Default.ConnectionString);
                 SqlCeCommand myCommand = new SqlCeCommand("SELECT * FROM REPORT", connection);
                 SqlCeCommand myCommand2 = new SqlCeCommand("SELECT * FROM CONFIG WHERE config_item LIKE 'SMS_%'", connection);
@@ -276,7 +276,7 @@ namespace CrystalDelivery {
                     IMatcher<JobKey> matcher = KeyMatcher<JobKey>.KeyEquals(jk);
                     sched.ListenerManager.AddJobListener(listener, matcher);
 
-                    sched.ScheduleJob(job, trigger);
+                    sched.ScheduleJob(job, trigger).GetAwaiter().GetResult();
                 }
                 if(smsEnabled == 1) {
                     IJobDetail job2 = JobBuilder.Create<ExportJob>()
@@ -290,12 +290,12 @@ namespace CrystalDelivery {
                         .WithCronSchedule(smsInterval)
                         .Build();
 
-                    sched.ScheduleJob(job2, trigger2);
+                    sched.ScheduleJob(job2, trigger2).GetAwaiter().GetResult();
                 }
 
                 // Start comes after all jobs are added, so no trigger fires while the list is
                 // still being built.
-                sched.Start();
+                sched.Start().GetAwaiter().GetResult();
                 connection.Close();
             } catch(Exception ex) {
                 logError(ex, "InitiateSchedule");
@@ -305,13 +305,13 @@ namespace CrystalDelivery {
             try {
                 // Finds the scheduler started by InitiateSchedule by its default name instead of
                 // creating a new one.
-                IScheduler sched = SchedulerRepository.Instance.Lookup("DefaultQuartzScheduler");
+                IScheduler sched = SchedulerRepository.Instance.Lookup("DefaultQuartzScheduler").GetAwaiter().GetResult();
                 TriggerKey tk = new TriggerKey("trigger_" + report_id.ToString(), "Reports");
 
                 // An existing trigger means the report was scheduled before. Its settings are then
                 // reread from the REPORT table, and the passed-in values are used only when no
                 // trigger exists yet.
-                if (sched.CheckExists(tk)) {
+                if (sched.CheckExists(tk).GetAwaiter().GetResult()) {
                     SqlCeConnection connection = new SqlCeConnection(Properties.Settings.Default.ConnectionString);
                     SqlCeCommand myCommand = new SqlCeCommand("SELECT TOP (1) * FROM REPORT WHERE report_id=@reportID", connection);
                     myCommand.Parameters.AddWithValue("@reportID", report_id);
@@ -344,7 +344,7 @@ namespace CrystalDelivery {
                         job.JobDataMap["Form"] = this;
 
 
-                        ITrigger oldTrigger = sched.GetTrigger(tk);
+                        ITrigger oldTrigger = sched.GetTrigger(tk).GetAwaiter().GetResult();
 
                         ITrigger newTrigger = TriggerBuilder.Create()
                             .WithIdentity("trigger_" + jobReportId, "Reports")
@@ -352,9 +352,11 @@ namespace CrystalDelivery {
                             .WithCronSchedule(jobReportCronFormat)
                             .Build();
 
-                        // The new trigger carries the same name as the old one, so later lookups
-                        // by "trigger_" plus the id still find it.
-                        sched.RescheduleJob(oldTrigger.Key, newTrigger);
+                        // The rebuilt job replaces the stored durable one, so the next run reads
+                        // the new settings. The new trigger carries the same name as the old one,
+                        // so later lookups by "trigger_" plus the id still find it.
+                        sched.AddJob(job, true).GetAwaiter().GetResult();
+                        sched.RescheduleJob(oldTrigger.Key, newTrigger).GetAwaiter().GetResult();
                     }
                     connection.Close();
                 } else {
@@ -379,7 +381,7 @@ namespace CrystalDelivery {
                         .WithCronSchedule(newReportCronFormat)
                         .Build();
 
-                    sched.ScheduleJob(job, trigger);
+                    sched.ScheduleJob(job, trigger).GetAwaiter().GetResult();
                 }
             } catch(Exception ex) {
                 logError(ex, "RescheduleScheduleJob");
@@ -387,10 +389,10 @@ namespace CrystalDelivery {
         }
         public void RemoveTrigger(int report_id) {
             try {
-                IScheduler sched = SchedulerRepository.Instance.Lookup("DefaultQuartzScheduler");
+                IScheduler sched = SchedulerRepository.Instance.Lookup("DefaultQuartzScheduler").GetAwaiter().GetResult();
                 TriggerKey tk = new TriggerKey("trigger_" + report_id.ToString(), "Reports");
                 // Only the trigger is removed. The durable job detail stays stored under its key.
-                sched.UnscheduleJob(tk);
+                sched.UnscheduleJob(tk).GetAwaiter().GetResult();
             } catch(Exception ex) {
                 logError(ex, "RemoveTrigger");
             }
@@ -731,6 +733,7 @@ namespace CrystalDelivery {
                         // A missing or unreadable SMTP_Port leaves 0 as the port. SSL and HTML
                         // stay off unless their value is "1".
                         int smtpPort = 0;
+                        string smtpHost = "smtp.gmail.com";
                         bool smtpSsl = false, smtpIsHTML = false;
                         string username = "", password = "";
 
@@ -739,6 +742,7 @@ namespace CrystalDelivery {
                             string config_value = myReader2["config_value"].ToString();
                             switch(config_item) {
                                 case "SMTP_Server":
+                                    smtpHost = config_value;
                                 break;
 
                                 case "SMTP_Port":
@@ -782,7 +786,7 @@ namespace CrystalDelivery {
                             string emailBody = myReader3["email_message"].ToString();
 
                             MailMessage email = new MailMessage();
-                            SmtpClient smtpServer = new SmtpClient("smtp.gmail.com");
+                            SmtpClient smtpServer = new SmtpClient(smtpHost);
 
                             email.From = new MailAddress(emailFrom);
                             // MailAddressCollection.Add accepts a comma-separated list, so one
@@ -917,7 +921,7 @@ namespace CrystalDelivery {
                 // starts the program at logon. OpenSubKey returns null if the key does not exist,
                 // and the exception that follows is caught and logged.
                 RegistryKey K = currentUserKey.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-                if (K.GetValue("CrystalDeliver") == null) {
+                if (K.GetValue("CrystalDelivery") == null) {
                     K.SetValue("CrystalDelivery", Application.ExecutablePath.ToString());
                     startWithWindowsToolStripMenuItem.Checked = true;
                 }

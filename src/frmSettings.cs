@@ -172,8 +172,10 @@ namespace CrystalDelivery
                     while (sr2.Read())
                     {
                         string value1_int = sr2["parameter_default_value"].ToString();
-                        // found1 marks that the stored start value is already one of the defaults.
+                        // found1 and found2 mark that the stored start and end values are already
+                        // among the defaults.
                         if (value1 == value1_int) { found1 = 1; }
+                        if (value2 == value1_int) { found2 = 1; }
                         c1.Items.Add(value1_int);
 
                         // Every default is offered for Start. End gets the defaults only for range
