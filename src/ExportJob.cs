@@ -119,8 +119,9 @@ namespace CrystalDelivery
 
                         WebRequest req = WebRequest.Create("http://stats.example/stats/postdata.php?" + data);
                         // The request goes out as a GET with the values in the query string; the
-                        // response body is not read.
-                        req.GetResponse();
+                        // response body is not read, but the response is closed so its connection
+                        // is free for the next row and the next run.
+                        req.GetResponse().Close();
                     }
 
                     conn.Close();

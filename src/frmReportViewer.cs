@@ -107,18 +107,6 @@ namespace CrystalDelivery
             }
         }
 
-        private void frmReportViewer_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            try
-            {
-                crDoc.Close();
-            }
-            catch (Exception ex)
-            {
-                m_Parent.logError(ex, "frmReportViewer_FormClosed");
-            }
-        }
-
         #region "Designer Generated Items"
 
         private System.ComponentModel.IContainer components = null;
@@ -157,7 +145,6 @@ namespace CrystalDelivery
             this.Name = "frmReportViewer";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Report Viewer";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmReportViewer_FormClosed);
             this.Load += new System.EventHandler(this.frmReportViewer_Load);
             this.ResumeLayout(false);
 
