@@ -6,5 +6,5 @@ cd "$(dirname "$0")"
 data="${XDG_CONFIG_HOME:-$HOME/.config}/CrystalDelivery"
 mkdir -p "$data" "$HOME/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
 [ -f "$data/CrystalDelivery.sdf" ] || sqlite3 "$data/CrystalDelivery.sdf" < src/CrystalDelivery.sql
-[ -f src/bin/Release/net48/CrystalDelivery.exe ] || dotnet build src -c Release
+dotnet build src -c Release -nologo -v q > /dev/null
 MONO_IOMAP=all exec mono src/bin/Release/net48/CrystalDelivery.exe
