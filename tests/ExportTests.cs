@@ -22,8 +22,8 @@ namespace CrystalDelivery.Tests
                 "Connection=filesrv;filedb;nobody;none",
                 "Parameter=StartDate;DiscreteValue;DateField;");
             int id = AddReport("Sales", null, report, 1, "0 0 6 * * ?");
-            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1) VALUES (@p0, 'DiscreteValue', 'StartDate', @p1)", id, startValue);
-            Sql("INSERT INTO CONNECTION (report_id, connection_db, connection_server, connection_username, connection_password) VALUES (@p0, 'salesdb', 'srv1', 'alice', 'secret')", id);
+            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1) VALUES (@p0, @p1, @p2, @p3)", id, "DiscreteValue", "StartDate", startValue);
+            Sql("INSERT INTO CONNECTION (report_id, connection_db, connection_server, connection_username, connection_password) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "salesdb", "srv1", "alice", "secret");
             Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", id, Path.Combine(Dir, "first.pdf"), 0);
             Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", id, Path.Combine(Dir, "second.pdf"), allowEmail);
             return id;
@@ -89,7 +89,7 @@ namespace CrystalDelivery.Tests
         public void Scheduled_run_exports_mails_the_file_to_the_configured_server_and_records_the_run()
         {
             int id = AddExportedReport("Today (Days):0", 1);
-            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, 'me@example.com', 'boss@example.com', 'Sales', 'Attached')", id);
+            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "me@example.com", "boss@example.com", "Sales", "Attached");
             using (FakeServer smtp = FakeServer.Smtp())
             {
                 Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Server", "localhost");
@@ -118,7 +118,9 @@ namespace CrystalDelivery.Tests
             using (Mono.Data.Sqlite.SqliteConnection connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + stats))
             {
                 connection.Open();
-                new Mono.Data.Sqlite.SqliteCommand("CREATE TABLE sales (total TEXT); INSERT INTO sales VALUES ('12.50'); INSERT INTO sales VALUES (NULL);", connection).ExecuteNonQuery();
+                Mono.Data.Sqlite.SqliteCommand command = new Mono.Data.Sqlite.SqliteCommand("CREATE TABLE sales (total TEXT); INSERT INTO sales VALUES (@total); INSERT INTO sales VALUES (NULL);", connection);
+                command.Parameters.AddWithValue("@total", "12.50");
+                command.ExecuteNonQuery();
             }
             Properties.Settings.Default.ConnectionStringCS = "Driver=SQLite3;Database=" + stats;
             Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMS_Enabled", "1");

@@ -52,11 +52,11 @@ namespace CrystalDelivery.Tests
         {
             int id = AddReport("Sales", null, "sales.rpt", 1, "0 0 6 * * ?");
             AddReport("Stock", null, "stock.rpt", 0, "0 0 7 * * ?");
-            Sql("INSERT INTO PARAMETER (report_id, parameter_name) VALUES (@p0, 'Region')", id);
-            Sql("INSERT INTO PARAMETER_DEFAULT (report_id, parameter_default_value) VALUES (@p0, 'North')", id);
-            Sql("INSERT INTO CONNECTION (report_id, connection_db) VALUES (@p0, 'salesdb')", id);
-            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path) VALUES (@p0, 'sales.pdf')", id);
-            Sql("INSERT INTO EMAIL (report_id, email_to) VALUES (@p0, 'boss@example.com')", id);
+            Sql("INSERT INTO PARAMETER (report_id, parameter_name) VALUES (@p0, @p1)", id, "Region");
+            Sql("INSERT INTO PARAMETER_DEFAULT (report_id, parameter_default_value) VALUES (@p0, @p1)", id, "North");
+            Sql("INSERT INTO CONNECTION (report_id, connection_db) VALUES (@p0, @p1)", id, "salesdb");
+            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path) VALUES (@p0, @p1)", id, "sales.pdf");
+            Sql("INSERT INTO EMAIL (report_id, email_to) VALUES (@p0, @p1)", id, "boss@example.com");
             Start();
             Select(0);
 

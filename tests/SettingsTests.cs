@@ -13,15 +13,15 @@ namespace CrystalDelivery.Tests
         private frmSettings OpenSettings()
         {
             id = AddReport("Sales", "Monthly sales", "sales.rpt", 0, "0 0 6 * * ?");
-            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1) VALUES (@p0, 'DiscreteValue', 'Region', 'North')", id);
-            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1, parameter_value2) VALUES (@p0, 'RangeValue', 'Period', 'Jan', 'Feb')", id);
+            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1) VALUES (@p0, @p1, @p2, @p3)", id, "DiscreteValue", "Region", "North");
+            Sql("INSERT INTO PARAMETER (report_id, parameter_type, parameter_name, parameter_value1, parameter_value2) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "RangeValue", "Period", "Jan", "Feb");
             foreach (string month in new[] { "Jan", "Feb", "Mar" })
             {
-                Sql("INSERT INTO PARAMETER_DEFAULT (parameter_id, report_id, parameter_default_value) VALUES (2, @p0, @p1)", id, month);
+                Sql("INSERT INTO PARAMETER_DEFAULT (parameter_id, report_id, parameter_default_value) VALUES (@p0, @p1, @p2)", 2, id, month);
             }
-            Sql("INSERT INTO CONNECTION (report_id, connection_db, connection_server, connection_username, connection_password) VALUES (@p0, 'salesdb', 'srv1', 'alice', 'secret')", id);
-            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, '/tmp/sales.pdf', 0)", id);
-            Sql("INSERT INTO EMAIL (report_id, email_name, email_from, email_to, email_subject, email_message) VALUES (@p0, 'Weekly', 'me@example.com', 'boss@example.com', 'Sales', 'Attached')", id);
+            Sql("INSERT INTO CONNECTION (report_id, connection_db, connection_server, connection_username, connection_password) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "salesdb", "srv1", "alice", "secret");
+            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", id, "/tmp/sales.pdf", 0);
+            Sql("INSERT INTO EMAIL (report_id, email_name, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", id, "Weekly", "me@example.com", "boss@example.com", "Sales", "Attached");
             Start();
             Select(0);
             Click(Main, "dgvReport_CellContentDoubleClick", new DataGridViewCellEventArgs(1, 0));
