@@ -142,6 +142,8 @@ namespace CrystalDelivery.Tests
                 }
                 finally
                 {
+                    // Stopped before the proxy goes, so no later run posts past it.
+                    Scheduler().Shutdown(false).Wait();
                     WebRequest.DefaultWebProxy = null;
                     Properties.Settings.Default.ConnectionStringCS = "";
                 }
