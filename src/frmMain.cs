@@ -58,6 +58,7 @@ namespace CrystalDelivery {
         }
         
         static Mutex m_Mutex;
+        private bool loaded;
 
         public frmMain() {
             InitializeComponent();
@@ -67,6 +68,13 @@ namespace CrystalDelivery {
 
         private void frmMain_Load(object sender, EventArgs e) {
             bool createdNew;
+
+            // Mono raises Load again when it recreates the window handle, as setting
+            // ShowInTaskbar does. The start-up runs once per window.
+            if (loaded) {
+                return;
+            }
+            loaded = true;
 
             // The mutex is created already owned and kept in a static field for the life of the
             // process. createdNew is false when another running instance holds a mutex of this
@@ -84,7 +92,9 @@ namespace CrystalDelivery {
                 // it on.
                 if(this.GetSetting("TrayOnStart") == "True") {
                     sendToTrayOnStartToolStripMenuItem.Checked = true;
-                    SendToTray();
+                    // Posted, so the window is sent to the tray once it is shown. Under Mono a
+                    // handle recreated inside Load waits for a show that never comes.
+                    this.BeginInvoke(new MethodInvoker(SendToTray));
                 }
                 PopulateDataGrid();
                 InitiateSchedule();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -68,7 +69,9 @@ namespace CrystalDelivery.Tests
         [Fact]
         public void To_tray_hides_the_window_and_show_brings_it_back()
         {
+            AddReport("sales", "Monthly sales", "sales.rpt", 1, "0 0 1 1 * ? 2099");
             Start();
+            List<string> boxes = CloseMessageBoxes();
 
             Click(Main, "tsbToTray_Click");
             // Under Mono, dropping the window from the taskbar recreates its handle, which sets
@@ -76,12 +79,28 @@ namespace CrystalDelivery.Tests
             Assert.False(Main.ShowInTaskbar);
             Assert.True(Get<NotifyIcon>(Main, "notifyIcon").Visible);
 
-            // Mono raises Load again when it recreates the handle for ShowInTaskbar, and a second
-            // Load takes the "already running" exit; Windows raises it once. So it is detached here.
-            Main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Main, typeof(frmMain).GetMethod("frmMain_Load", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance));
+            // Mono raises Load again when it recreates the handle; the start-up must not run twice.
             Click(Main, "notifyIconShow_Click");
+            Application.DoEvents();
+            Assert.Empty(boxes);
+            Assert.False(Main.IsDisposed);
             Assert.Equal(FormWindowState.Normal, Main.WindowState);
             Assert.True(Main.ShowInTaskbar);
+            Assert.Equal(1, Grid.Rows.Count);
+        }
+
+        [Fact]
+        public void Tray_on_start_starts_in_the_tray_with_the_reports_listed_and_scheduled()
+        {
+            AddReport("sales", "Monthly sales", "sales.rpt", 1, "0 0 1 1 * ? 2099");
+            Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "TrayOnStart", "True");
+
+            Start();
+            WaitFor(() => !Main.ShowInTaskbar);
+
+            Assert.True(Get<NotifyIcon>(Main, "notifyIcon").Visible);
+            Assert.Equal(1, Grid.Rows.Count);
+            Assert.True(Scheduler().IsStarted);
         }
 
         [Fact]
