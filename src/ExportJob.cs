@@ -382,11 +382,17 @@ namespace CrystalDelivery
                             smtp.Port = SMTP_Port;
                             smtp.Credentials = new NetworkCredential(SMTP_Username, SMTP_Password);
                             smtp.EnableSsl = SMTP_SSL;
-                            smtp.Send(mailMsg);
-
-                            smtp.Dispose();
-                            // Disposing the attachment releases its handle on the exported file.
-                            att.Dispose();
+                            try
+                            {
+                                smtp.Send(mailMsg);
+                            }
+                            finally
+                            {
+                                smtp.Dispose();
+                                // Disposing the attachment releases its handle on the exported
+                                // file, also when the send fails.
+                                att.Dispose();
+                            }
                         }
                     }
 
@@ -412,8 +418,9 @@ namespace CrystalDelivery
             }
             catch (Exception ex)
             {
-                // Any failure in either path ends here and the exception is not rethrown, so
-                // Quartz treats the run as completed.
+                // Any failure in either path ends here and is logged. The exception is not
+                // rethrown, so Quartz treats the run as completed.
+                logError(ex, "Execute");
                 MessageBox.Show("Execute: " + ex.ToString());
             }
             return Task.CompletedTask;

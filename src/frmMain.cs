@@ -165,6 +165,7 @@ namespace CrystalDelivery {
                         }
                     }
                 }
+                mySqlConnection.Close();
             } catch (Exception ex) {
                 logError(ex, "PopulateDataGrid");
             }
@@ -198,6 +199,7 @@ namespace CrystalDelivery {
                         }
                     }
                 }
+                mySqlConnection.Close();
             } catch (Exception ex) {
                 logError(ex, "RefreshDataGrid");
             }
@@ -250,6 +252,12 @@ namespace CrystalDelivery {
                     int jobReportAllowExport;
                     int.TryParse(myReader["report_allow_export"].ToString(), out jobReportAllowExport);
                     string jobReportCronFormat = myReader["report_cron_format"].ToString();
+                    // A report added from the toolbar has no cron text until its settings are
+                    // saved, and no trigger can be built for it. It is passed over here, and
+                    // RescheduleScheduleJob schedules it once its settings are saved.
+                    if (jobReportCronFormat == "") {
+                        continue;
+                    }
 
                     // The job is keyed by the report id in group "Reports", and its trigger by
                     // "trigger_" plus that id. RescheduleScheduleJob and RemoveTrigger rebuild
@@ -539,7 +547,7 @@ namespace CrystalDelivery {
         public void DeleteReport(int report_id) { // Deletes a report
             try {
                 // Removes the grid row at the current cell. tsbDelete_Click reads the id from the
-                // selection, which under full-row selection is the same row.
+                // same row.
                 dgvReport.Rows.RemoveAt(dgvReport.CurrentCell.RowIndex);
                 SqlCeConnection mySqlConnection = new SqlCeConnection(Properties.Settings.Default.ConnectionString);
                 mySqlConnection.Open();
@@ -729,9 +737,8 @@ namespace CrystalDelivery {
                     }
 
                     // The email step needs export on, at least one export row allowing email, and
-                    // a yes from the user for each selected report. SelectedCells[1] supplies the
-                    // name shown.
-                    if (reportAllowExport == 1 && allowEmail == 1 && MessageBox.Show("Send the \"" + dgvReport.SelectedCells[1].Value + "\" report email?", "Confirm send", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes) {
+                    // a yes from the user for each selected report, asked by this report's name.
+                    if (reportAllowExport == 1 && allowEmail == 1 && MessageBox.Show("Send the \"" + reportName + "\" report email?", "Confirm send", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes) {
                         myCommand = new SqlCeCommand("SELECT config_item, config_value FROM CONFIG WHERE config_item LIKE 'SMTP_%'", mySqlConnection);
                         myCommand.Parameters.AddWithValue("@reportID", activeReport);
                         SqlCeDataReader myReader2 = myCommand.ExecuteReader();
@@ -817,11 +824,14 @@ namespace CrystalDelivery {
                             smtpServer.Port = smtpPort;
                             smtpServer.Credentials = new NetworkCredential(username, password);
                             smtpServer.EnableSsl = smtpSsl;
-                            smtpServer.Send(email);
-                            smtpServer.Dispose();
-                            // Disposing the attachment releases its open handle on the exported
-                            // file.
-                            emailAttachment.Dispose();
+                            try {
+                                smtpServer.Send(email);
+                            } finally {
+                                smtpServer.Dispose();
+                                // Disposing the attachment releases its open handle on the
+                                // exported file, also when the send fails.
+                                emailAttachment.Dispose();
+                            }
                         }
                     }
 
@@ -906,10 +916,10 @@ namespace CrystalDelivery {
             // is removed.
             if(dgvReport.Rows.Count > 0) {
                 int activeReportID;
-                // The id comes from the first selected cell and falls back to 0 if it does not
-                // parse.
-                int.TryParse(dgvReport.SelectedCells[0].Value.ToString(), out activeReportID);
-                if (MessageBox.Show("Are you sure you want to delete the \"" + dgvReport.SelectedCells[1].Value + "\" report?", "Confirm delete", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes) {
+                // The id comes from the current row, the one DeleteReport removes from the grid,
+                // and falls back to 0 if it does not parse.
+                int.TryParse(dgvReport.CurrentRow.Cells[0].Value.ToString(), out activeReportID);
+                if (MessageBox.Show("Are you sure you want to delete the \"" + dgvReport.CurrentRow.Cells[1].Value + "\" report?", "Confirm delete", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes) {
                     DeleteReport(activeReportID);
                     RemoveTrigger(activeReportID);
                 }
@@ -1005,8 +1015,10 @@ namespace CrystalDelivery {
                 // callers cannot tell the two apart.
                 while (myReader.Read()) {
                     string configValue = myReader["config_value"].ToString();
+                    mySqlConnection.Close();
                     return configValue;
                 }
+                mySqlConnection.Close();
                 return null;
             } catch(Exception ex) {
                 logError(ex, "GetSetting: " + configItem);
@@ -1023,6 +1035,7 @@ namespace CrystalDelivery {
                 myCommand.Parameters.AddWithValue("@configItem", configItem);
                 myCommand.Parameters.AddWithValue("@configValue", configValue);
                 myCommand.ExecuteNonQuery();
+                mySqlConnection.Close();
             } catch(Exception ex) {
                 logError(ex, "SetSetting: " + configItem);
             }

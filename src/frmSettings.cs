@@ -185,6 +185,7 @@ namespace CrystalDelivery
                             c2.Items.Add(value1_int);
                         }
                     }
+                    sr2.Close();
 
                     // The stored start value is appended only when no default matched it, so the
                     // cell's own value is always among its items and is never listed twice. For
@@ -672,12 +673,12 @@ namespace CrystalDelivery
 
         private void btnDeleteFolder_Click(object sender, EventArgs e)
         {
-            // The id is read before confirmation is asked, and nothing is removed when the user
-            // answers No.
+            // The id is read from the current row, the one DeleteExportDirectory removes from the
+            // grid, before confirmation is asked, and nothing is removed when the user answers No.
             if (dgvExportDirectories.Rows.Count > 0)
             {
                 Int32 directory_id;
-                Int32.TryParse(dgvExportDirectories.SelectedCells[0].Value.ToString(), out directory_id);
+                Int32.TryParse(dgvExportDirectories.CurrentRow.Cells[0].Value.ToString(), out directory_id);
 
                 if (MessageBox.Show("Are you sure you want to remove this folder?", "Confirm remove", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
@@ -686,8 +687,9 @@ namespace CrystalDelivery
             }
         }
         /// <summary>
-        /// Read-only cells in columns 0, 1 and 3 are shaded. Column 1 (Type) is read-only for the
-        /// whole column, so it is always shaded, and column 0 is hidden.
+        /// Read-only cells in columns 0, 1 and 4 are shaded. Column 1 (Type) is read-only for the
+        /// whole column, so it is always shaded, and column 0 is hidden. Column 4 (End) is locked
+        /// for non-range parameters.
         /// </summary>
         private void dgvParameterList_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
@@ -701,7 +703,7 @@ namespace CrystalDelivery
                 e.CellStyle.BackColor = System.Drawing.Color.Beige;
             }
 
-            if (e.ColumnIndex == 3 && dgvParameterList[e.ColumnIndex, e.RowIndex].ReadOnly)
+            if (e.ColumnIndex == 4 && dgvParameterList[e.ColumnIndex, e.RowIndex].ReadOnly)
             {
                 e.CellStyle.BackColor = System.Drawing.Color.Beige;
             }

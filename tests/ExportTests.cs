@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Quartz;
 using Xunit;
@@ -49,6 +50,51 @@ namespace CrystalDelivery.Tests
             Assert.Equal(lastRun, Grid.Rows[0].Cells["colLastExport"].Value);
         }
 
+        private void UseMailServer(int port)
+        {
+            Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Server", "localhost");
+            Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Port", port.ToString());
+            Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_SSL", "0");
+        }
+
+        private static int ClosedPort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Export_of_several_reports_asks_for_each_by_its_name_and_a_failed_mail_leaves_its_file_free()
+        {
+            int sales = AddExportedReport("Today (Days):0", 1);
+            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", sales, "me@example.com", "boss@example.com", "Sales", "Attached");
+            int stock = AddReport("Stock", null, WriteReport("Stock.rpt", "Title=Stock"), 1, "0 0 7 * * ?");
+            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", stock, Path.Combine(Dir, "stock.pdf"), 1);
+            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", stock, "me@example.com", "boss@example.com", "Stock", "Attached");
+            UseMailServer(ClosedPort());
+            Start();
+            Select(0);
+            Grid.Rows[1].Selected = true;
+            List<string> boxes = CloseMessageBoxes(DialogResult.Yes);
+
+            // The mail server is down: the first report's mail fails and ends the export.
+            Click(Main, "tsbExport_Click");
+            using (FakeServer smtp = FakeServer.Smtp())
+            {
+                UseMailServer(smtp.Port);
+                Click(Main, "tsbExport_Click");
+
+                // The grid hands the selected rows over the last selected first.
+                Assert.Equal(new[] { "Send the \"Stock\" report email?", "You must configure your report connection and parameter information.", "Send the \"Stock\" report email?", "Send the \"Sales\" report email?" }, boxes);
+                Assert.Equal(2, smtp.Received.Count);
+                Assert.Contains("filename=stock.pdf", smtp.Received[0]);
+                Assert.Contains("filename=second.pdf", smtp.Received[1]);
+            }
+        }
+
         [Fact]
         public void Export_with_a_missing_parameter_value_is_logged_and_keeps_the_last_run()
         {
@@ -59,7 +105,7 @@ namespace CrystalDelivery.Tests
 
             Click(Main, "tsbExport_Click");
 
-            Assert.Equal(new[] { "MessageBoxForm" }, boxes);
+            Assert.Equal(new[] { "You must configure your report connection and parameter information." }, boxes);
             Assert.Contains("tsbExport_Click Error : Missing parameter values", ErrorLog());
             Assert.Equal(new[] { "" }, Rows("SELECT report_last_run FROM REPORT"));
             Assert.False(File.Exists(Path.Combine(Dir, "first.pdf")));
@@ -90,13 +136,18 @@ namespace CrystalDelivery.Tests
         {
             int id = AddExportedReport("Today (Days):0", 1);
             Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "me@example.com", "boss@example.com", "Sales", "Attached");
+            UseMailServer(ClosedPort());
+            Start();
+            List<string> boxes = CloseMessageBoxes();
+
+            // The mail server is down for the first run, which fails; the next run can still
+            // write the file that the failed mail had attached.
+            Scheduler().TriggerJob(new JobKey(id.ToString(), "Reports")).Wait();
+            WaitFor(() => boxes.Count == 1);
+            Assert.StartsWith("Execute: System.Net.Mail.SmtpException", boxes[0]);
             using (FakeServer smtp = FakeServer.Smtp())
             {
-                Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Server", "localhost");
-                Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Port", smtp.Port.ToString());
-                Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_SSL", "0");
-                Start();
-
+                UseMailServer(smtp.Port);
                 Scheduler().TriggerJob(new JobKey(id.ToString(), "Reports")).Wait();
 
                 WaitFor(() => smtp.Received.Count == 1 && Rows("SELECT report_last_run FROM REPORT")[0] != "");

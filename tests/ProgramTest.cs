@@ -102,10 +102,10 @@ namespace CrystalDelivery.Tests
         }
 
         /// <summary>
-        /// Closes each modal box shown from here on, from inside its modal loop, and lists the
-        /// kinds of form it closed.
+        /// Closes each message box shown from here on, from inside its modal loop, or gives it
+        /// the answer when there is one, and lists the text of each.
         /// </summary>
-        protected List<string> CloseMessageBoxes()
+        protected List<string> CloseMessageBoxes(DialogResult answer = DialogResult.None)
         {
             List<string> closed = new List<string>();
             boxCloser = new System.Windows.Forms.Timer();
@@ -115,8 +115,8 @@ namespace CrystalDelivery.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (box != null)
                 {
-                    closed.Add(box.GetType().Name);
-                    box.Close();
+                    closed.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    if (answer == DialogResult.None) box.Close(); else box.DialogResult = answer;
                 }
             };
             boxCloser.Start();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Xunit;
 
 namespace CrystalDelivery.Tests
@@ -42,7 +43,7 @@ namespace CrystalDelivery.Tests
 
             Click(Main, "tsbSchedule_Click");
 
-            Assert.Equal(new[] { "MessageBoxForm" }, boxes);
+            Assert.Equal(new[] { "This free version is limited to 6 reports.  Please consider buying the unlimited version." }, boxes);
             Assert.Equal(6, Grid.Rows.Count);
             Assert.Equal("6", Rows("SELECT COUNT(*) FROM REPORT")[0]);
         }
@@ -50,27 +51,31 @@ namespace CrystalDelivery.Tests
         [Fact]
         public void Deleting_a_report_removes_its_rows_its_grid_row_and_its_trigger()
         {
+            int stock = AddReport("Stock", null, "stock.rpt", 0, "0 0 7 * * ?");
             int id = AddReport("Sales", null, "sales.rpt", 1, "0 0 6 * * ?");
-            AddReport("Stock", null, "stock.rpt", 0, "0 0 7 * * ?");
             Sql("INSERT INTO PARAMETER (report_id, parameter_name) VALUES (@p0, @p1)", id, "Region");
             Sql("INSERT INTO PARAMETER_DEFAULT (report_id, parameter_default_value) VALUES (@p0, @p1)", id, "North");
             Sql("INSERT INTO CONNECTION (report_id, connection_db) VALUES (@p0, @p1)", id, "salesdb");
             Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path) VALUES (@p0, @p1)", id, "sales.pdf");
             Sql("INSERT INTO EMAIL (report_id, email_to) VALUES (@p0, @p1)", id, "boss@example.com");
             Start();
-            Select(0);
+            // Sales is the current row, with Stock also selected.
+            Select(1);
+            Grid.Rows[0].Selected = true;
+            List<string> boxes = CloseMessageBoxes(DialogResult.Yes);
 
-            Main.DeleteReport(id);
-            Main.RemoveTrigger(id);
+            Click(Main, "tsbDelete_Click");
 
             foreach (string table in new[] { "REPORT", "PARAMETER", "PARAMETER_DEFAULT", "CONNECTION", "EXPORT_DIRECTORY", "EMAIL" })
             {
                 Assert.Equal("0", Rows("SELECT COUNT(*) FROM " + table + " WHERE report_id=@p0", id)[0]);
             }
+            Assert.Equal(new[] { "Are you sure you want to delete the \"Sales\" report?" }, boxes);
+            Assert.Equal(new[] { "1" }, Rows("SELECT COUNT(*) FROM REPORT WHERE report_id=@p0", stock));
             Assert.Equal(1, Grid.Rows.Count);
             Assert.Equal("Stock", Grid.Rows[0].Cells["colName"].Value);
             Assert.False(Scheduler().CheckExists(new Quartz.TriggerKey("trigger_" + id, "Reports")).Result);
-            Assert.True(Scheduler().CheckExists(new Quartz.TriggerKey("trigger_2", "Reports")).Result);
+            Assert.True(Scheduler().CheckExists(new Quartz.TriggerKey("trigger_" + stock, "Reports")).Result);
         }
     }
 }

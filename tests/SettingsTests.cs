@@ -77,6 +77,24 @@ namespace CrystalDelivery.Tests
         }
 
         [Fact]
+        public void Delete_folder_removes_the_current_row_from_the_grid_and_the_database()
+        {
+            // The report made by OpenSettings is the first in the new database.
+            Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", 1, "/tmp/stock.pdf", 0);
+            frmSettings settings = OpenSettings();
+            DataGridView folders = Get<DataGridView>(settings, "dgvExportDirectories");
+            folders.CurrentCell = folders.Rows[1].Cells[1];
+            folders.Rows[0].Selected = true;
+            List<string> boxes = CloseMessageBoxes(DialogResult.Yes);
+
+            Click(settings, "btnDeleteFolder_Click");
+
+            Assert.Equal(new[] { "Are you sure you want to remove this folder?" }, boxes);
+            Assert.Equal("/tmp/stock.pdf", Assert.Single(folders.Rows.Cast<DataGridViewRow>()).Cells[1].Value);
+            Assert.Equal(new[] { "/tmp/stock.pdf" }, Rows("SELECT export_directory_path FROM EXPORT_DIRECTORY"));
+        }
+
+        [Fact]
         public void Settings_closed_with_an_empty_name_keep_the_report_row_but_save_the_other_tabs()
         {
             frmSettings settings = OpenSettings();
@@ -87,7 +105,7 @@ namespace CrystalDelivery.Tests
 
             settings.Close();
 
-            Assert.Equal(new[] { "MessageBoxForm" }, boxes);
+            Assert.Equal(new[] { "Report Name is Required" }, boxes);
             Assert.Equal(new[] { "Sales|0 0 6 * * ?" }, Rows("SELECT report_name, report_cron_format FROM REPORT"));
             Assert.Equal(new[] { "EU sales" }, Rows("SELECT email_subject FROM EMAIL"));
         }

@@ -9,20 +9,24 @@ namespace CrystalDelivery.Tests
         [Fact]
         public void Start_lists_the_saved_reports_and_starts_the_scheduler_with_their_jobs()
         {
+            // Added from the toolbar and not given a schedule yet.
+            AddReport("New", null, "new.rpt", 0, null);
             AddReport("Sales", "Monthly sales", "sales.rpt", 0, "0 0 6 * * ?");
             AddReport("Stock", null, "stock.rpt", 0, "0 30 21 * * ?");
 
             Start();
 
-            Assert.Equal(2, Grid.Rows.Count);
-            Assert.Equal("Monthly sales", Grid.Rows[0].Cells["colDescription"].Value);
-            Assert.Equal("Stock", Grid.Rows[1].Cells["colName"].Value);
-            Assert.Equal("Not Set", Grid.Rows[1].Cells["colDescription"].Value);
-            Assert.Equal("Never", Grid.Rows[1].Cells["colLastExport"].Value);
+            Assert.Equal(3, Grid.Rows.Count);
+            Assert.Equal("Not Set", Grid.Rows[0].Cells["colExportInterval"].Value);
+            Assert.Equal("Monthly sales", Grid.Rows[1].Cells["colDescription"].Value);
+            Assert.Equal("Stock", Grid.Rows[2].Cells["colName"].Value);
+            Assert.Equal("Not Set", Grid.Rows[2].Cells["colDescription"].Value);
+            Assert.Equal("Never", Grid.Rows[2].Cells["colLastExport"].Value);
             IScheduler sched = Scheduler();
             Assert.True(sched.IsStarted);
-            Assert.True(sched.CheckExists(new JobKey("1", "Reports")).Result);
-            Assert.True(sched.CheckExists(new TriggerKey("trigger_2", "Reports")).Result);
+            Assert.False(sched.CheckExists(new TriggerKey("trigger_1", "Reports")).Result);
+            Assert.True(sched.CheckExists(new JobKey("2", "Reports")).Result);
+            Assert.True(sched.CheckExists(new TriggerKey("trigger_3", "Reports")).Result);
         }
 
         [Fact]
@@ -36,7 +40,7 @@ namespace CrystalDelivery.Tests
 
             Start();
 
-            Assert.Equal(new[] { "MessageBoxForm" }, boxes);
+            Assert.StartsWith("Nice try, but this free version is limited to 6 reports.", Assert.Single(boxes));
             Assert.Equal(7, Grid.Rows.Count);
             Assert.Null(Scheduler());
         }

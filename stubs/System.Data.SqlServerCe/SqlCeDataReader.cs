@@ -32,6 +32,11 @@ namespace System.Data.SqlServerCe
             }
         }
 
+        public void Close()
+        {
+            Dispose();
+        }
+
         public void Dispose()
         {
             reader.Dispose();
