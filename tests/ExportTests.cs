@@ -193,8 +193,9 @@ namespace CrystalDelivery.Tests
                 }
                 finally
                 {
-                    // Stopped before the proxy goes, so no later run posts past it.
-                    Scheduler().Shutdown(false).Wait();
+                    // Stopped, and the run under way let finish, before the proxy goes, so no
+                    // later run posts past it.
+                    Scheduler().Shutdown(true).Wait();
                     WebRequest.DefaultWebProxy = null;
                     Properties.Settings.Default.ConnectionStringCS = "";
                 }
