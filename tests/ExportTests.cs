@@ -50,6 +50,11 @@ namespace CrystalDelivery.Tests
             Assert.Equal(lastRun, Grid.Rows[0].Cells["colLastExport"].Value);
         }
 
+        private void AddMail(int reportID, string subject)
+        {
+            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", reportID, "me@example.com", "boss@example.com", subject, "Attached");
+        }
+
         private void UseMailServer(int port)
         {
             Sql("UPDATE CONFIG SET config_value=@p1 WHERE config_item=@p0", "SMTP_Server", "localhost");
@@ -70,10 +75,10 @@ namespace CrystalDelivery.Tests
         public void Export_of_several_reports_asks_for_each_by_its_name_and_a_failed_mail_leaves_its_file_free()
         {
             int sales = AddExportedReport("Today (Days):0", 1);
-            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", sales, "me@example.com", "boss@example.com", "Sales", "Attached");
+            AddMail(sales, "Sales");
             int stock = AddReport("Stock", null, WriteReport("Stock.rpt", "Title=Stock"), 1, "0 0 7 * * ?");
             Sql("INSERT INTO EXPORT_DIRECTORY (report_id, export_directory_path, export_allow_email) VALUES (@p0, @p1, @p2)", stock, Path.Combine(Dir, "stock.pdf"), 1);
-            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", stock, "me@example.com", "boss@example.com", "Stock", "Attached");
+            AddMail(stock, "Stock");
             UseMailServer(ClosedPort());
             Start();
             Select(0);
@@ -135,7 +140,7 @@ namespace CrystalDelivery.Tests
         public void Scheduled_run_exports_mails_the_file_to_the_configured_server_and_records_the_run()
         {
             int id = AddExportedReport("Today (Days):0", 1);
-            Sql("INSERT INTO EMAIL (report_id, email_from, email_to, email_subject, email_message) VALUES (@p0, @p1, @p2, @p3, @p4)", id, "me@example.com", "boss@example.com", "Sales", "Attached");
+            AddMail(id, "Sales");
             UseMailServer(ClosedPort());
             Start();
             List<string> boxes = CloseMessageBoxes();
