@@ -18,7 +18,7 @@ namespace CrystalDelivery
     /// <summary>
     /// Every callback is empty, so this listener only supplies its name.
     /// </summary>
-    public class Job1Listener : IJobListener
+    public class ReportJobListener : IJobListener
     {
         public virtual string Name
         {

@@ -288,7 +288,7 @@ namespace CrystalDelivery {
                         .WithCronSchedule(jobReportCronFormat)
                         .Build();
 
-                    IJobListener listener = new Job1Listener();
+                    IJobListener listener = new ReportJobListener();
                     // The listener is attached only to this job's key, with one listener instance
                     // per report.
                     IMatcher<JobKey> matcher = KeyMatcher<JobKey>.KeyEquals(jk);
