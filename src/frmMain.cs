@@ -794,7 +794,7 @@ namespace CrystalDelivery {
 
                         // EMAIL is read with TOP (1), so at most one message per report is sent.
                         while (myReader3.Read()) {
-                            myReader3["email_name"].ToString();
+                            string emailName = myReader3["email_name"].ToString();
                             string emailFrom = myReader3["email_from"].ToString();
                             string emailTo = myReader3["email_to"].ToString();
                             string emailCc = myReader3["email_cc"].ToString();
