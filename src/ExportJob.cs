@@ -114,8 +114,7 @@ namespace CrystalDelivery
                         // With a shortcode of AB and a total of 12.50, the result is
                         // sc=AB&total=12.50.
                         string postStr = "sc=$1$&total=$2$";
-                        string postStrTemp = postStr.Replace("$1$", SMS_Shortcode);
-                        string data = postStrTemp.Replace("$2$", total);
+                        string data = postStr.Replace("$1$", SMS_Shortcode).Replace("$2$", total);
 
                         WebRequest req = WebRequest.Create("http://stats.example/stats/postdata.php?" + data);
                         // The request goes out as a GET with the values in the query string; the
@@ -149,7 +148,7 @@ namespace CrystalDelivery
 
                     // The report must be loaded before parameters are set or its tables are read
                     // below.
-                    myReport.Load(@reportSourceFile);
+                    myReport.Load(reportSourceFile);
 
                     //Open database connection
                     conn.Open();
