@@ -160,11 +160,8 @@ namespace CrystalDelivery
                     // The row must exist before its combo cells can be fetched and filled below.
                     dgvParameterList.Rows.Add(new object[] { id, type, name, value1, value2 });
 
-                    DataGridViewComboBoxCell c1 = new DataGridViewComboBoxCell();
-                    DataGridViewComboBoxCell c2 = new DataGridViewComboBoxCell();
-
-                    c1 = (DataGridViewComboBoxCell)dgvParameterList.Rows[x].Cells[3];
-                    c2 = (DataGridViewComboBoxCell)dgvParameterList.Rows[x].Cells[4];
+                    DataGridViewComboBoxCell c1 = (DataGridViewComboBoxCell)dgvParameterList.Rows[x].Cells[3];
+                    DataGridViewComboBoxCell c2 = (DataGridViewComboBoxCell)dgvParameterList.Rows[x].Cells[4];
 
                     Int32 found1 = 0;
                     Int32 found2 = 0;
