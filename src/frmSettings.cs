@@ -168,18 +168,18 @@ namespace CrystalDelivery
 
                     while (sr2.Read())
                     {
-                        string value1_int = sr2["parameter_default_value"].ToString();
+                        string defaultValue = sr2["parameter_default_value"].ToString();
                         // found1 and found2 mark that the stored start and end values are already
                         // among the defaults.
-                        if (value1 == value1_int) { found1 = 1; }
-                        if (value2 == value1_int) { found2 = 1; }
-                        c1.Items.Add(value1_int);
+                        if (value1 == defaultValue) { found1 = 1; }
+                        if (value2 == defaultValue) { found2 = 1; }
+                        c1.Items.Add(defaultValue);
 
                         // Every default is offered for Start. End gets the defaults only for range
                         // parameters.
                         if (type == "RangeValue")
                         {
-                            c2.Items.Add(value1_int);
+                            c2.Items.Add(defaultValue);
                         }
                     }
                     sr2.Close();
