@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -32,6 +33,14 @@ namespace CrystalDelivery.Tests
         {
             // Windows always has the Run key; Mono's registry (under the test HOME) needs it made.
             Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"));
+            // Mono's settings provider reads the config beside the entry program, and a test run has
+            // none. Its file map, made on the first read, is given the program's own CrystalDelivery.exe.config.
+            SettingsProvider provider = Properties.Settings.Default.Providers["LocalFileSettingsProvider"];
+            object impl = provider.GetType().GetField("impl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(provider);
+            string loaded = Properties.Settings.Default.ConnectionStringCS;
+            ExeConfigurationFileMap map = (ExeConfigurationFileMap)impl.GetType().GetField("exeMapCurrent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(impl);
+            map.ExeConfigFilename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CrystalDelivery.exe.config");
+            Properties.Settings.Default.Reload();
         }
 
         protected ProgramTest()
